@@ -549,6 +549,7 @@ namespace Ixlelin.UserPanel
 			objCondition = objRetrieveEntity.NewCondition();			//... like is where.
 			// Where條件
 			objCondition.Equals("WH_CODE", _Entity.WH_CODE);		//... 倉庫代碼
+			_DataPermission.TABLE_NAME = "WHCDTBM";									//... 表格名稱
 			_DataPermission.UpdateCondition(objCondition);				//... 修改條件 - 資料權限
 
 			EntityObject objEntityObject;
