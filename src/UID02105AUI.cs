@@ -73,14 +73,14 @@ namespace Ixlelin.UserPanel
 			{
 				case "LOOKUP":
 					// With no column option the lookup runs on WH_CODE. The panel keeps the lookup
-					// text under both "lookup" and "column", so an ACTIVETAB later restores the
-					// lookup text as the column option.
+					// text under "lookup" and the (blank) option under "column", so an ACTIVETAB
+					// later restores both as they were.
 					if (_UID02105AV.ZZWebOption == "")
 					{
 						_XEventArgs.Data["LOOKUP_DATA"] = _UID02105AV.ZZLookup;
 						_XEventArgs.Data["LOOKUP_COLUMN_NAME"] = "WH_CODE";
 						_UID02105AV.ZZPanels["UID02105A", "lookup"] = _UID02105AV.ZZLookup;
-						_UID02105AV.ZZPanels["UID02105A", "column"] = _UID02105AV.ZZLookup;
+						_UID02105AV.ZZPanels["UID02105A", "column"] = _UID02105AV.ZZWebOption;
 					}
 					else
 						if (_UID02105AV.ZZWebOption != "ZZLOOKUP_ANY_COLUMN")
