@@ -1,5 +1,6 @@
 // The web shell's part, for a try: serves the screen UID02105A on 127.0.0.1 with HttpListener.
 using System;
+using System.Collections.Specialized;
 using System.IO;
 using System.Net;
 using System.Text;
@@ -36,12 +37,16 @@ namespace Example
 			while (true)
 			{
 				HttpListenerContext oContext = oListener.GetContext();
-				string cQuery = oContext.Request.Url.Query.TrimStart('?');
+				NameValueCollection aFields = HttpUtility.ParseQueryString(oContext.Request.Url.Query);
 				using (StreamReader oReader = new StreamReader(oContext.Request.InputStream))
 				{
-					cQuery += "&" + oReader.ReadToEnd();
+					NameValueCollection aPosted = HttpUtility.ParseQueryString(oReader.ReadToEnd());
+					foreach (string cName in aPosted)
+					{
+						aFields[cName] = aPosted[cName];
+					}
 				}
-				byte[] aPage = Encoding.UTF8.GetBytes(Serve(cQuery));
+				byte[] aPage = Encoding.UTF8.GetBytes(Serve(aFields.ToString()));
 				oContext.Response.ContentType = "text/html; charset=utf-8";
 				oContext.Response.OutputStream.Write(aPage, 0, aPage.Length);
 				oContext.Response.Close();
