@@ -65,9 +65,12 @@ namespace Ixlelin.Framework.Data
 namespace Ixlelin.Framework.XF
 {
 	using Ixlelin.Framework.Data;
+	using Ixlelin.Framework.Business;
 
 	/// <summary>
-	/// Loads a stored list query: its columns from ZZUSQL, in ORDINAL order.
+	/// Loads a stored list query: its columns from ZZUSQL, in ORDINAL order, read for the user that
+	/// ZZLiveBlock signs in: no rows without the ACCESS right on UID_CODE, else only the rows within
+	/// the user's data authority on each table.
 	/// </summary>
 	public class ZZSQLStatement
 	{
@@ -88,6 +91,24 @@ namespace Ixlelin.Framework.XF
 				oAttributeMapping.ColumnName = oRow["COLUMN_NAME"];
 				oZZQLite.AttributeMappings.Add(oAttributeMapping);
 			}
+			string cLOGON_ID = XLiveManagement.getInstance()[ZZLiveBlock].getValue("LOGON_ID");
+			ZZDocsPermission oDocsPermission = new ZZDocsPermission();
+			oDocsPermission.ZZLiveBlock = ZZLiveBlock;
+			oDocsPermission.Trans = Trans;
+			oZZQLite.NoRows = !oDocsPermission.AccessRight(UID_CODE, cLOGON_ID, "ACCESS");
+			foreach (AttributeMapping oAttributeMapping in oZZQLite.AttributeMappings)
+			{
+				if (!oZZQLite.Access.ContainsKey(oAttributeMapping.TableName))
+				{
+					ZZDataPermission oDataPermission = new ZZDataPermission();
+					oDataPermission.ZZLiveBlock = ZZLiveBlock;
+					oDataPermission.Trans = Trans;
+					oDataPermission.TABLE_NAME = oAttributeMapping.TableName;
+					oDataPermission.ZZLOGON_ID = cLOGON_ID;
+					oZZQLite.Access[oAttributeMapping.TableName] = new Condition();
+					oDataPermission.AccessCondition(oZZQLite.Access[oAttributeMapping.TableName]);
+				}
+			}
 		}
 	}
 
@@ -96,6 +117,8 @@ namespace Ixlelin.Framework.XF
 		public List<AttributeMapping> AttributeMappings = new List<AttributeMapping>();
 		public ZZSQLCommand SQLStatement = new ZZSQLCommand();
 		private CriteriaRetrieve _Criteria = new CriteriaRetrieve(null);
+		internal bool NoRows = false;
+		internal Dictionary<string, Condition> Access = new Dictionary<string, Condition>();
 
 		/// <summary>
 		/// Kind "" filters one column, "ZZLOOKUP_ANY_COLUMN" any of the ';'-separated columns, to rows
@@ -134,7 +157,25 @@ namespace Ixlelin.Framework.XF
 				}
 			}
 			SQLStatement = new ZZSQLCommand();
+			List<string> aAccess = new List<string>();
+			if (NoRows)
+			{
+				aAccess.Add("0");
+			}
+			// Each table's own rows within the authority, so that its columns need no table name.
+			foreach (KeyValuePair<string, Condition> oAccess in Access)
+			{
+				string cCondition = oAccess.Value.ToSql(SQLStatement.Values);
+				if (cCondition != "")
+				{
+					aAccess.Add(StreamContext.Column(oAccess.Key) + ".rowid IN (SELECT rowid FROM " + StreamContext.Column(oAccess.Key) + " WHERE " + cCondition + ")");
+				}
+			}
 			string cWhere = _Criteria.Where(SQLStatement.Values);
+			if (aAccess.Count > 0)
+			{
+				cWhere += (cWhere == "" ? " WHERE " : " AND ") + string.Join(" AND ", aAccess);
+			}
 			SQLStatement.Text = "SELECT " + string.Join(", ", aColumns.ConvertAll(StreamContext.Column)) + " FROM " + string.Join(", ", aTables.ConvertAll(StreamContext.Column)) + cWhere + " ORDER BY 1";
 		}
 	}

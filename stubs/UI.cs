@@ -414,6 +414,7 @@ namespace Ixlelin.Framework.UI
 		public string USQL_CODE = "";
 		public string STATUS_CODE = "";
 		public string DbName = "";
+		public string ZZLiveBlock = "";
 		public string VIEW_STATUS_CODE = "";
 		public string VIEW_STAGEU_CODE = "";
 		public string ZZEventArgs = "";
@@ -429,6 +430,7 @@ namespace Ixlelin.Framework.UI
 		public void OnInit(HttpContext objHttpContext)
 		{
 			VIEW_STATUS["PAGE"] = objHttpContext.Request[Name + "_PAGE"] ?? "";
+			ZZLiveBlock = objHttpContext.Request["ZZLiveBlock"] ?? "";
 		}
 
 		public void AddXWhereClause(string cKind, string cColumns, string cText)
@@ -441,6 +443,7 @@ namespace Ixlelin.Framework.UI
 			ZZSQLStatement zzSQLStatement = new ZZSQLStatement();
 			zzSQLStatement.Trans = Trans;
 			zzSQLStatement.UID_CODE = UID_CODE;
+			zzSQLStatement.ZZLiveBlock = ZZLiveBlock;
 			zzSQLStatement.Process(USQL_CODE);
 			ZZQLite zzQLite = zzSQLStatement.oZZQLite;
 			foreach (string[] aClause in _Clauses)

@@ -154,6 +154,7 @@ namespace UID02105A.Tests
 		{
 			string cPage = _Screen.Press(_Screen.Open(), "btn_last");
 			Assert.Equal("W03", Screen.Field(cPage, "Txt_WHCDTBM_WH_CODE"));
+			Assert.Equal(new[] { "W01", "W02", "W03" }, Screen.ListedCodes(cPage));
 			cPage = _Screen.Open("lnk_WHCDTBM_WH_CODE", "W99");
 			Assert.Equal("", Screen.Field(cPage, "Txt_WHCDTBM_WH_NAME01"));
 
@@ -169,6 +170,8 @@ namespace UID02105A.Tests
 			UID02105AM oModel = new UID02105AM();
 			oModel.Trans = new StreamContext(_Screen.Db);
 			oModel.ZZLOGON_ID = "U1";
+			oModel.ZZLiveBlock = "LB1";
+			XLiveManagement.getInstance().DbName = _Screen.Db;
 			oModel.Initialize();
 			XEventArgs oArgs = new XEventArgs();
 			oArgs.Data["T1"] = "WHCDTBM.WH_NAME01";

@@ -24,6 +24,7 @@ namespace UID02105A.Tests
 			cPage = _Screen.Request("ZZLiveBlock", "NOBODY");
 			Assert.Equal(new[] { "UID02105A NotAccessRight" }, Screen.Messages(cPage));
 			Assert.Equal("", Screen.Field(cPage, "Txt_WHCDTBM_WH_NAME01"));
+			Assert.Empty(Screen.ListedCodes(cPage));
 			Assert.DoesNotContain("id=\"btn_edit\"", cPage);
 		}
 

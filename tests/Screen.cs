@@ -28,7 +28,7 @@ namespace UID02105A.Tests
 				INSERT INTO ZZDOCSRIGHT SELECT 'UID02105A', 'U1', RIGHT_CODE FROM (SELECT 'ACCESS' AS RIGHT_CODE UNION SELECT 'ADDNEW' UNION SELECT 'UPDATE' UNION SELECT 'DELETE' UNION SELECT 'SECURITY_CODE');
 				INSERT INTO ZZDATAAUTH (LOGON_ID, TABLE_NAME, SECURITY_CODE1, SECURITY_RIGHT) VALUES ('U1', 'WHCDTBM', 'S1', 50);
 				INSERT INTO ZNCOMPTM VALUES ('C01'); INSERT INTO REGNCDM VALUES ('R01'); INSERT INTO ACCDTBM VALUES ('A01');
-				INSERT INTO WHCDTBM (WH_CODE, WH_NAME01, WH_TEL, ZSECURITY_CODE1) VALUES ('W01', 'North', '111', 'S1'), ('W02', 'South Dock', '222', 'S1'), ('W03', 'East', '333', 'S1'), ('W99', 'South Secret', '999', 'S2');");
+				INSERT INTO WHCDTBM (WH_CODE, WH_NAME01, WH_TEL, ZSECURITY_CODE1) VALUES ('W01', 'North', '111', 'S1'), ('W02', 'South Dock', '222', 'S1'), ('W03', 'East', '333', 'S1'), ('W99', 'South Secret', '292', 'S2');");
 		}
 
 		public void Exec(string cSQL)
@@ -70,6 +70,14 @@ namespace UID02105A.Tests
 				aQuery.Add(HttpUtility.UrlEncode(aFields[i]) + "=" + HttpUtility.UrlEncode(aFields[i + 1]));
 			}
 			return Example.Program.Serve(string.Join("&", aQuery));
+		}
+
+		/// <summary>
+		/// The warehouse codes that the list shows.
+		/// </summary>
+		public static string[] ListedCodes(string cPage)
+		{
+			return Regex.Matches(cPage, "<tr id=\"Wxf_row\\d+\"[^>]*><td>(\\w+)</td>").Cast<Match>().Select(oRow => oRow.Groups[1].Value).ToArray();
 		}
 
 		public string Open(params string[] aFields)

@@ -1,5 +1,3 @@
-using System.Linq;
-using System.Text.RegularExpressions;
 using Xunit;
 
 namespace UID02105A.Tests
@@ -11,22 +9,17 @@ namespace UID02105A.Tests
 	{
 		private Screen _Screen = new Screen();
 
-		private static string[] ListedCodes(string cPage)
-		{
-			return Regex.Matches(cPage, "<tr id=\"Wxf_row\\d+\"[^>]*><td>(\\w+)</td>").Cast<Match>().Select(oRow => oRow.Groups[1].Value).ToArray();
-		}
-
 		[Fact]
 		public void QuickSearchInAnyColumnShowsTheFirstMatchAndFiltersTheList()
 		{
 			string cPage = _Screen.Press(_Screen.Open(), "btn_lookup", "Txt_Quick_Lookup", "DOCK");
 			Assert.Equal("W02", Screen.Field(cPage, "Txt_WHCDTBM_WH_CODE"));
-			Assert.Equal(new[] { "W02" }, ListedCodes(cPage));
+			Assert.Equal(new[] { "W02" }, Screen.ListedCodes(cPage));
 			Assert.Equal("DOCK", Screen.Field(cPage, "Txt_Quick_Lookup"));
 
 			cPage = _Screen.Press(cPage, "btn_lookup", "Txt_Quick_Lookup", "nothing like it");
 			Assert.Equal("W02", Screen.Field(cPage, "Txt_WHCDTBM_WH_CODE"));
-			Assert.Empty(ListedCodes(cPage));
+			Assert.Empty(Screen.ListedCodes(cPage));
 		}
 
 		[Fact]
@@ -35,26 +28,26 @@ namespace UID02105A.Tests
 			_Screen.Exec("INSERT INTO ZZSETTING VALUES ('ZZLOOKUP_ANY_COLUMN', '', 'NO')");
 			string cPage = _Screen.Press(_Screen.Open(), "btn_lookup", "Txt_Quick_Lookup", "33", "Txt_Quick_Field", "WHCDTBM.WH_TEL");
 			Assert.Equal("W03", Screen.Field(cPage, "Txt_WHCDTBM_WH_CODE"));
-			Assert.Equal(new[] { "W03" }, ListedCodes(cPage));
+			Assert.Equal(new[] { "W03" }, Screen.ListedCodes(cPage));
 			Assert.Equal("WHCDTBM.WH_TEL", Screen.Field(cPage, "Txt_Quick_Field"));
 
 			cPage = _Screen.Press(cPage, "btn_lookup", "Txt_Quick_Field", "WHCDTBM.WH_NAME01");
 			Assert.Equal("W03", Screen.Field(cPage, "Txt_WHCDTBM_WH_CODE"));
-			Assert.Empty(ListedCodes(cPage));
+			Assert.Empty(Screen.ListedCodes(cPage));
 		}
 
 		[Fact]
 		public void TheListPagesAndPicksAWarehouse()
 		{
-			_Screen.Exec("WITH RECURSIVE N(I) AS (SELECT 10 UNION ALL SELECT I + 1 FROM N WHERE I < 29) INSERT INTO WHCDTBM (WH_CODE, WH_NAME01) SELECT 'X' || I, 'Extra' FROM N");
+			_Screen.Exec("WITH RECURSIVE N(I) AS (SELECT 10 UNION ALL SELECT I + 1 FROM N WHERE I < 29) INSERT INTO WHCDTBM (WH_CODE, WH_NAME01, ZSECURITY_CODE1) SELECT 'X' || I, 'Extra', 'S1' FROM N");
 			string cPage = _Screen.Open();
-			Assert.Equal(15, ListedCodes(cPage).Length);
+			Assert.Equal(15, Screen.ListedCodes(cPage).Length);
 			Assert.Contains("class=\"current\"", cPage);
 
 			cPage = _Screen.Press(cPage, "Wxf_page2");
-			Assert.Equal(new[] { "X21", "X22", "X23", "X24", "X25", "X26", "X27", "X28", "X29" }, ListedCodes(cPage));
+			Assert.Equal(new[] { "X22", "X23", "X24", "X25", "X26", "X27", "X28", "X29" }, Screen.ListedCodes(cPage));
 			cPage = _Screen.Press(cPage, "Wxf_row22");
-			Assert.Equal("X28", Screen.Field(cPage, "Txt_WHCDTBM_WH_CODE"));
+			Assert.Equal("X29", Screen.Field(cPage, "Txt_WHCDTBM_WH_CODE"));
 			Assert.Matches("<tr id=\"Wxf_row22\" class=\"current\"", cPage);
 		}
 
@@ -67,7 +60,7 @@ namespace UID02105A.Tests
 			Assert.Equal("W02", Screen.Field(cPage, "Txt_WHCDTBM_WH_CODE"));
 			Assert.Equal("dock", Screen.Field(cPage, "Txt_Quick_Lookup"));
 			Assert.Equal("S9", Screen.Field(cPage, "ZZVIEW_STAGEU_CODE"));
-			Assert.Equal(new[] { "W02" }, ListedCodes(cPage));
+			Assert.Equal(new[] { "W02" }, Screen.ListedCodes(cPage));
 		}
 
 		[Fact]
@@ -78,7 +71,7 @@ namespace UID02105A.Tests
 			cPage = _Screen.Press(cPage, "tab_UID02105A", "Txt_Quick_Field", "");
 
 			Assert.Equal("W03", Screen.Field(cPage, "Txt_WHCDTBM_WH_CODE"));
-			Assert.Equal(4, ListedCodes(cPage).Length);
+			Assert.Equal(3, Screen.ListedCodes(cPage).Length);
 		}
 	}
 }
