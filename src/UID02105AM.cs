@@ -223,7 +223,7 @@ namespace Ixlelin.UserPanel
 
 			QueryRows QR = new QueryRows(Trans);
 			QR.CommandText = zzQLite.SQLStatement;
-			QR.Top = 10;
+			QR.Top = objEventArgs.Top;
 			QR.Open();
 			Wxf wxf = new Wxf();
 			wxf.XDeclareStart();

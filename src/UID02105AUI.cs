@@ -407,8 +407,8 @@ namespace Ixlelin.UserPanel
 				//ロールバック
 				try
 				{ base.Trans.RollBack(); }
-				catch (Exception)
-				{ }
+				catch (Exception ex2)
+				{ ZZTrace.Error(ZFILE_NAME, ex2); }
 			}
 			finally
 			{
