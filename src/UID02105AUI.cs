@@ -207,23 +207,23 @@ namespace Ixlelin.UserPanel
 		public override void OnDefault()
 		{
 			//==========Event処理==========
-			UID02105AE objRist = _UID02105AM.Default(_UID02105AV.Entity);
+			UID02105AE objResult = _UID02105AM.Default(_UID02105AV.Entity);
 
 			//==========Event処理後設定==========
-			if (objRist.Exceptions.Count == 0)
+			if (objResult.Exceptions.Count == 0)
 			{
 				// The commit runs before the view takes the new entity. If Commit throws, Process
 				// rolls back and the screen keeps the entity it had before.
 				base.Trans.Commit();
 				//Entityの差分を設定
-				_UID02105AV.Entity = objRist;
+				_UID02105AV.Entity = objResult;
 				//SubObjectの差分を設定
 				_UID02105AV.ZZVIEW_STATUS_CODE = _UID02105AV.ZZEventStatus;
 				_UID02105AV.ZZVIEW_STAGEU_CODE = _UID02105AV.ZZEventStage;
 			}
 
 			//==========Exception処理==========
-			_UID02105AV.Exceptions = objRist.Exceptions;
+			_UID02105AV.Exceptions = objResult.Exceptions;
 		}
 
 		/// <summary>
@@ -300,10 +300,10 @@ namespace Ixlelin.UserPanel
 		public override void OnDelete()
 		{
 			//==========Event処理==========
-			UID02105AE objRist = _UID02105AM.Delete(_UID02105AV.Entity);
+			UID02105AE objResult = _UID02105AM.Delete(_UID02105AV.Entity);
 
 			//==========Event処理後設定==========
-			if (objRist.Exceptions.Count == 0)
+			if (objResult.Exceptions.Count == 0)
 			{
 				// After a committed delete the screen reloads through the default retrieve branch
 				// with code "NEXT". The shown entity changes only if that read comes back
@@ -320,7 +320,7 @@ namespace Ixlelin.UserPanel
 			}
 
 			//==========Exception処理==========
-			_UID02105AV.Exceptions = objRist.Exceptions;
+			_UID02105AV.Exceptions = objResult.Exceptions;
 		}
 		/// <summary>
 		/// ユーザー拡張処理
