@@ -431,7 +431,6 @@ namespace Ixlelin.UserPanel
 			// DbName must be taken from the view here in OnInit, because Process builds the
 			// connection from base.DbName.
 			base.DbName = _UID02105AV.DbName;
-			base.DbName = _UID02105AV.DbName;
 			base.ZZEventArgs = _UID02105AV.ZZEventArgs;
 			base.ZZVIEW_STATUS_CODE = _UID02105AV.ZZVIEW_STATUS_CODE;
 
