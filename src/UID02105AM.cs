@@ -227,9 +227,8 @@ namespace Ixlelin.UserPanel
 			QR.Open();
 			Wxf wxf = new Wxf();
 			wxf.XDeclareStart();
-			foreach (AttributeMapping pAttributeMapping in zzQLite.AttributeMappings)
+			foreach (AttributeMapping oAttributeMapping in zzQLite.AttributeMappings)
 			{
-				AttributeMapping oAttributeMapping = pAttributeMapping;
 				wxf.XDeclare(oAttributeMapping);
 			}
 			wxf.XDeclareFinal();
@@ -244,10 +243,9 @@ namespace Ixlelin.UserPanel
 				wxf.AddNew();
 				
 				int iColumn = 0;
-				foreach (AttributeMapping pAttributeMapping in zzQLite.AttributeMappings)
+				foreach (AttributeMapping oAttributeMapping in zzQLite.AttributeMappings)
 				{
 					// Info: Column Attributes
-					AttributeMapping oAttributeMapping = pAttributeMapping;
 					object oColumnValue = QR[iColumn];
 					wxf[oAttributeMapping.Name] = oColumnValue;
 					zzCOLUMN.getDefault(oAttributeMapping.TableName, oAttributeMapping.ColumnName);
