@@ -823,23 +823,23 @@ namespace Ixlelin.UserPanel
 				// are present. If either is empty, the list is unfiltered.
 				if ( _WebOption.Text != "" && _WebLookup.Text != "")
 				{  
-					string sPK_DATA = "";
+					string sOPTION_PARAM = "";
 					// Builds the column list for an any-column search. Each name is prefixed with
 					// a semicolon, so the result starts with one, as in
 					// ";WHCDTBM.WH_CODE;WHCDTBM.WH_NAME01;...". It must list the same columns
 					// offered in the option control in OnInit.
-					sPK_DATA = sPK_DATA + ";" + "WHCDTBM.WH_CODE";
-					sPK_DATA = sPK_DATA + ";" + "WHCDTBM.WH_NAME01";
-					sPK_DATA = sPK_DATA + ";" + "WHCDTBM.WH_ADR01";
-					sPK_DATA = sPK_DATA + ";" + "WHCDTBM.WH_ADR02";
-					sPK_DATA = sPK_DATA + ";" + "WHCDTBM.WH_ADR03";
-					sPK_DATA = sPK_DATA + ";" + "WHCDTBM.WH_ADR04";
-					sPK_DATA = sPK_DATA + ";" + "WHCDTBM.WH_CONT";
-					sPK_DATA = sPK_DATA + ";" + "WHCDTBM.WH_TEL";
-					sPK_DATA = sPK_DATA + ";" + "WHCDTBM.WH_FAX";
-					sPK_DATA = sPK_DATA + ";" + "WHCDTBM.COMP_CODE";
-					sPK_DATA = sPK_DATA + ";" + "WHCDTBM.REGN_CODE";
-					sPK_DATA = sPK_DATA + ";" + "WHCDTBM.ACC_CODE01";
+					sOPTION_PARAM = sOPTION_PARAM + ";" + "WHCDTBM.WH_CODE";
+					sOPTION_PARAM = sOPTION_PARAM + ";" + "WHCDTBM.WH_NAME01";
+					sOPTION_PARAM = sOPTION_PARAM + ";" + "WHCDTBM.WH_ADR01";
+					sOPTION_PARAM = sOPTION_PARAM + ";" + "WHCDTBM.WH_ADR02";
+					sOPTION_PARAM = sOPTION_PARAM + ";" + "WHCDTBM.WH_ADR03";
+					sOPTION_PARAM = sOPTION_PARAM + ";" + "WHCDTBM.WH_ADR04";
+					sOPTION_PARAM = sOPTION_PARAM + ";" + "WHCDTBM.WH_CONT";
+					sOPTION_PARAM = sOPTION_PARAM + ";" + "WHCDTBM.WH_TEL";
+					sOPTION_PARAM = sOPTION_PARAM + ";" + "WHCDTBM.WH_FAX";
+					sOPTION_PARAM = sOPTION_PARAM + ";" + "WHCDTBM.COMP_CODE";
+					sOPTION_PARAM = sOPTION_PARAM + ";" + "WHCDTBM.REGN_CODE";
+					sOPTION_PARAM = sOPTION_PARAM + ";" + "WHCDTBM.ACC_CODE01";
 					ZZTrace.Error(ZFILE_NAME,"lookup_xxxxxx" + _WebOption.Text );
 					// A value containing a semicolon is already a column list and is searched
 					// across all the columns in it.
@@ -849,7 +849,7 @@ namespace Ixlelin.UserPanel
 					}
 					else if ( _WebOption.Text == "ZZLOOKUP_ANY_COLUMN" ) 
 					{
-						_WebCellsPanel.AddXWhereClause("ZZLOOKUP_ANY_COLUMN", sPK_DATA,_WebLookup.Text);
+						_WebCellsPanel.AddXWhereClause("ZZLOOKUP_ANY_COLUMN", sOPTION_PARAM,_WebLookup.Text);
 					}
 					else 
 					{
